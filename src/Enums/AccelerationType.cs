@@ -1,0 +1,8 @@
+namespace FENRAVO.Common.Hooks.Enums
+{
+    public enum AccelerationType
+    {
+        Accelerate,
+        Deccelerate
+    }
+}
