@@ -1,0 +1,9 @@
+using System;
+
+namespace FENRAVO.Common.Hooks.Modules.Keyboard
+{
+    public interface IKeyboardModule
+    {
+        event EventHandler HotKeyPressed;
+    }
+}
