@@ -41,6 +41,7 @@ namespace FENRAVO.Common.Hooks.Modules.Keyboard.Shortcut
                 X = -1,
                 Y = -1,
                 Height = 0,
+                Caption = string.Empty,
                 Width = 0
             };
 
