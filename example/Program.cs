@@ -13,7 +13,7 @@ namespace FENRAVO.Common.Hooks.Example
             {
                 module = new KeyboardHotKeyModule(args.Length > 0 ? args[0] : "Ctrl+Alt+1");
             }
-            catch (ArgumentException e)
+            catch (Exception e)
             {
                 Console.WriteLine(e.Message);
                 return 1;

@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.Diagnostics;
 using System.Threading;
 using System.Windows.Forms;
@@ -40,6 +41,16 @@ namespace FENRAVO.Common.Hooks.Tests
             module.Dispose();
 
             Assert.Equal(0, Press(module, "ctrl+alt+1"));
+        }
+
+        [Fact]
+        public void KeyAlreadyRegistered_ThrowsAndReleasesTheOthers()
+        {
+            using (new KeyboardHotKeyModule("Ctrl+Alt+NumPad1"))
+                Assert.Equal(1409, Assert.Throws<Win32Exception>(() => new KeyboardHotKeyModule("Ctrl+Alt+1")).NativeErrorCode);
+
+            using (var module = new KeyboardHotKeyModule("Ctrl+Alt+1"))
+                Assert.Equal(1, Press(module, "ctrl+alt+1"));
         }
 
         [Theory]

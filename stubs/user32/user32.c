@@ -4,6 +4,7 @@
 #include <X11/Xlib.h>
 #include <X11/keysym.h>
 #include <pthread.h>
+#include <errno.h>
 
 #define WM_HOTKEY 0x0312
 #define MAX_HOTKEYS 64
@@ -23,16 +24,32 @@ static struct hotkey hotkeys[MAX_HOTKEYS];
 static int count;
 static Display *display;
 static pthread_mutex_t mutex = PTHREAD_MUTEX_INITIALIZER;
+static XErrorHandler other_handler;
+static volatile int grab_failed;
 
-static void grab(struct hotkey *key, int on)
+/* An error on our own connection is a BadAccess: another X client holds the key. Others go on to Mono's handler. */
+static int on_error(Display *from, XErrorEvent *error)
+{
+    if (from != display)
+        return other_handler(from, error);
+    grab_failed = 1;
+    return 0;
+}
+
+static int grab(struct hotkey *key, int on)
 {
     Window root = DefaultRootWindow(display);
+    grab_failed = 0;
     for (int i = 0; i < 4; i++)
         if (on)
             XGrabKey(display, key->keycode, key->modifiers | lock_masks[i], root, False, GrabModeAsync, GrabModeAsync);
         else
             XUngrabKey(display, key->keycode, key->modifiers | lock_masks[i], root);
-    XFlush(display);
+    XSync(display, False);
+    int failed = grab_failed;
+    if (on && failed)
+        grab(key, 0);
+    return !failed;
 }
 
 static void *read_presses(void *unused)
@@ -85,7 +102,10 @@ int RegisterHotKey(void *hWnd, int id, int fsModifiers, int vk)
         XInitThreads();
         display = XOpenDisplay(NULL);
         if (display)
+        {
+            other_handler = XSetErrorHandler(on_error);
             pthread_create(&thread, NULL, read_presses, NULL);
+        }
     }
     struct hotkey key = { (Window) hWnd, id, 0, 0, (fsModifiers & 0xF) | ((long) vk << 16) };
     key.modifiers = (fsModifiers & 1 ? Mod1Mask : 0) | (fsModifiers & 2 ? ControlMask : 0) |
@@ -96,12 +116,11 @@ int RegisterHotKey(void *hWnd, int id, int fsModifiers, int vk)
         for (int i = 0; i < count; i++)
             if (hotkeys[i].keycode == key.keycode && hotkeys[i].modifiers == key.modifiers)
                 registered = 0;
-        if (registered)
-        {
+        if (registered && (registered = grab(&key, 1)))
             hotkeys[count++] = key;
-            grab(&key, 1);
-        }
     }
+    if (!registered)
+        errno = 1409; /* ERROR_HOTKEY_ALREADY_REGISTERED, read back as the last Win32 error */
     pthread_mutex_unlock(&mutex);
     return registered;
 }

@@ -17,7 +17,7 @@ namespace FENRAVO.Common.Hooks.Modules.Keyboard.Shortcut
         private readonly List<HotKey> mHotKey;
         private readonly List<HotKey> mRegisteredHotKey;
 
-        [DllImport("user32.dll")]
+        [DllImport("user32.dll", SetLastError = true)]
         private static extern bool RegisterHotKey(IntPtr hWnd, int id, int fsModifiers, int vk);
 
         [DllImport("user32.dll")]
@@ -51,7 +51,11 @@ namespace FENRAVO.Common.Hooks.Modules.Keyboard.Shortcut
                     if (RegisterHotKey(Handle, key.Id, key.ModifiersValue, key.KeysValue))
                         mRegisteredHotKey.Add(key);
                     else
-                        new Win32Exception(Marshal.GetLastWin32Error());
+                    {
+                        var error = new Win32Exception(Marshal.GetLastWin32Error());
+                        Dispose();
+                        throw error;
+                    }
         }
 
         private List<HotKey> GetHotKeys(string hotkey)
