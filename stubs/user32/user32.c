@@ -27,7 +27,7 @@ static pthread_mutex_t mutex = PTHREAD_MUTEX_INITIALIZER;
 static XErrorHandler other_handler;
 static volatile int grab_failed;
 
-/* An error on our own connection is a BadAccess: another X client holds the key. Others go on to Mono's handler. */
+/* An error on our own connection during a grab is a BadAccess: another X client holds the key. Others go on to Mono's handler. */
 static int on_error(Display *from, XErrorEvent *error)
 {
     if (from != display)
