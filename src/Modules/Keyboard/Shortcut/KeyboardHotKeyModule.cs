@@ -87,7 +87,7 @@ namespace FENRAVO.Common.Hooks.Modules.Keyboard.Shortcut
                     if (!Numbers.Contains(Convert.ToChar((byte) parent.Keys[i])))
                         continue;
 
-                    if ((byte) parent.Keys[i] < 0x60)
+                    if ((byte) parent.Keys[i] < (byte) Keys.NumPad0)
                         parent.Keys[i] += 48;
                     else
                         parent.Keys[i] -= 48;
@@ -151,10 +151,10 @@ namespace FENRAVO.Common.Hooks.Modules.Keyboard.Shortcut
             private readonly bool mShift;
             private readonly bool mWindows;
 
-            public int ModifiersValue => (mAlt ? 1 : 0) |
-                                         (mControl ? 2 : 0) |
-                                         (mShift ? 4 : 0) |
-                                         (mWindows ? 8 : 0);
+            public int ModifiersValue => (mAlt ? (int) ModifierType.MOD_ALT : 0) |
+                                         (mControl ? (int) ModifierType.MOD_CONTROL : 0) |
+                                         (mShift ? (int) ModifierType.MOD_SHIFT : 0) |
+                                         (mWindows ? (int) ModifierType.MOD_WIN : 0);
 
             private readonly List<Keys> mKeys = new List<Keys>();
             public List<Keys> Keys => mKeys;
