@@ -113,11 +113,10 @@ namespace FENRAVO.Common.Hooks.Modules.Keyboard.Shortcut
             {
                 Id = GetHashCode();
 
-                var c = KeyBoardHelpers.GetKeysInString(shortcut);
                 var mods = KeyBoardHelpers.GetModifiersInString(shortcut);
 
 
-                mKeys = c.ToList();
+                mKeys = KeyBoardHelpers.GetKeysInString(shortcut).ToList();
 
                 foreach (var modifierType in mods)
                 {
